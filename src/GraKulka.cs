@@ -71,7 +71,7 @@ public class GraKulka : MonoBehaviour
 
         // Once the click count reaches the limit, the target is hidden and the finish button
         // shown. Clicks are not processed after that.
-        if (liczbaKlikniec >= ustawieniaMenu.LiczbaProb)
+        if (liczbaKlikniec >= liczbaProb)
         {
             kulka.SetActive(false);
             koniecButton.SetActive(true);

@@ -22,6 +22,7 @@ public class MenuScript : MonoBehaviour
     {
         Application.targetFrameRate = 30;
         Screen.sleepTimeout = SleepTimeout.NeverSleep; // Disable screen off
+        AudioListener.volume = PlayerPrefs.GetInt("Dzwiek", 1);
         startPosition_title = transform.position;
         endPosition_title = startPosition_title + new Vector3(1, 1, 0);
         if (PlayerPrefs.HasKey("NajlepszyWynik_Calkowity") == true)

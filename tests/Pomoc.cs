@@ -35,11 +35,9 @@ namespace Testy
         protected void Uruchom(string scena, int ziarno = 1)
         {
             foreach (Type typ in typeof(MenuScript).Assembly.GetTypes())
-            {
                 foreach (FieldInfo pole in typ.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                     if (!pole.IsLiteral && !pole.IsInitOnly) pole.SetValue(null, pole.FieldType.IsValueType ? Activator.CreateInstance(pole.FieldType) : null);
-                typ.TypeInitializer?.Invoke(null, null);
-            }
+            ustawieniaMenu.LiczbaProb = 10;
             gra = new Gra(plikUstawien, ziarno, wyjscie);
             gra.Wczytaj(scena);
         }
