@@ -123,9 +123,13 @@ namespace Przyklad
             foreach (GameObject go in aktywne)
             {
                 Text tekst = go.GetComponent<Text>();
-                if (tekst != null) wyjscie.WriteLine("text " + go.name + ": " + tekst.text.Replace("\n", "\\n"));
+                if (tekst != null)
+                    wyjscie.WriteLine("text " + go.name + ": " + tekst.text.Replace("\n", "\\n")
+                        + (tekst.color.Equals(Color.white) ? "" : " " + tekst.color));
                 Image obraz = go.GetComponent<Image>();
                 if (obraz != null) wyjscie.WriteLine("image " + go.name + ": " + obraz.color);
+                Light swiatlo = go.GetComponent<Light>();
+                if (swiatlo != null) wyjscie.WriteLine("light " + go.name + ": " + swiatlo.intensity.ToString("0.###"));
             }
             wyjscie.WriteLine("tags: " + string.Join(", ", aktywne.Where(go => go.tag != "Untagged")
                 .GroupBy(go => go.tag).Select(g => g.Key + " " + g.Count())));

@@ -24,6 +24,15 @@ namespace Przyklad
             ["L3_Wiele_Static"] = () => Uzupelnij(Obiekt("gra").AddComponent<L3_Wiele_Static>()).gameObject.AddComponent<ChangeScenes>(),
             ["L4_Wiele_Ruch"] = () => Uzupelnij(Obiekt("gra").AddComponent<L4_Wiele_Ruch>()).gameObject.AddComponent<GoToMenu>(),
             ["L5_Cykliczna"] = () => Uzupelnij(Obiekt("gra").AddComponent<L5_Cykliczna>()).gameObject.AddComponent<GoToMenu>(),
+            ["Menu"] = Menu,
+            ["Level_1"] = () => Poziom<Level_1, obcy>(typeof(KulaStrzal), 10),
+            ["Level_2"] = () => Poziom<Level_2, obcy_L2>(typeof(KulaStrzal_L2), 10),
+            ["Level_3"] = () => Poziom<Level_3, Obcy_L3>(typeof(Weapon_L3), 10),
+            // In Level_4 and Level_5 the alien that the level copies is a scene object off the field.
+            ["Level_4"] = () => Poziom<pelzak_L4, Monster_Cyveto>(null, 40),
+            ["Level_5"] = () => Poziom<Pelzak_L5, Monster_Cyveto>(typeof(pocisk_L5), 40, true),
+            ["Level_6"] = () => Poziom<Pelzak_L6, alien_L6>(typeof(pocisk_L6), 9, true),
+            ["Demo"] = Demo,
         };
 
         /// <summary>Builds the named scene into the current one; false when there is no such scene.</summary>
@@ -72,7 +81,7 @@ namespace Przyklad
         /// <summary>
         /// Fills each public field the scene left empty, after its name: balls (kulka…) tagged kulka with a
         /// collider, the ball template L5_kulka off the field, buttons with an Image, plain objects for the
-        /// explosion, background and titles, a Text for everything else that shows a value; a sound source
+        /// explosion and the background, a Text for everything else that shows a value; a sound source
         /// and a clip of half a second each.
         /// </summary>
         static T Uzupelnij<T>(T skrypt) where T : MonoBehaviour
@@ -93,7 +102,7 @@ namespace Przyklad
                 }
                 else if (n.ToLower().Contains("button") && !n.EndsWith("clock")) pole.SetValue(skrypt, Przycisk(n));
                 else if (n == "eksplozja") pole.SetValue(skrypt, Obiekt(n, 0, 8));
-                else if (n == "tlo_gry" || n == "kulka_menu" || n == "tytul" || n == "explozja") pole.SetValue(skrypt, Obiekt(n));
+                else if (n == "tlo_gry" || n == "kulka_menu" || n == "explozja") pole.SetValue(skrypt, Obiekt(n));
                 else pole.SetValue(skrypt, Napis(n));
             }
             return skrypt;

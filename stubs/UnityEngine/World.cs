@@ -69,8 +69,8 @@ namespace UnityEngine
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             AwakeAndStart();
-            foreach (GameObject go in objects.ToArray())
-                foreach (MonoBehaviour b in Scripts(go))
+            for (int i = 0, n = objects.Count; i < n; i++)
+                foreach (MonoBehaviour b in Scripts(objects[i]))
                     if (b.started) b.Send("Update");
             Physics(deltaTime);
             Input.EndFrame();
@@ -102,25 +102,27 @@ namespace UnityEngine
         // The scripts of an active object, read one by one, so that one deactivated meanwhile is passed over.
         static IEnumerable<MonoBehaviour> Scripts(GameObject go)
         {
-            foreach (Component c in go.components.ToArray())
-                if (c is MonoBehaviour b && go.activeSelf && !go.destroyed) yield return b;
+            for (int i = 0; i < go.components.Count; i++)
+                if (go.components[i] is MonoBehaviour b && go.activeSelf && !go.destroyed) yield return b;
         }
 
         internal static IEnumerable<BoxCollider2D> Colliders() =>
-            objects.Where(go => go.activeSelf && !go.destroyed).Select(go => go.GetComponent<BoxCollider2D>()).Where(c => !(c is null));
+            objects.Where(go => go.activeSelf && !go.destroyed && !(go.box is null)).Select(go => go.box);
+
+        static long Cell(int x, int y) => ((long)x << 32) | (uint)y;
 
         static void Physics(float dt)
         {
             foreach (GameObject go in objects)
             {
-                Rigidbody2D rb = go.GetComponent<Rigidbody2D>();
+                Rigidbody2D rb = go.body;
                 if (rb is null || !go.activeSelf || go.destroyed) continue;
                 rb.velocity += new Vector2(0, -9.81f * rb.gravityScale * dt);
                 go.transform.position += (Vector3)(rb.velocity * dt);
             }
 
             // Boxes sorted into cells of one unit, so that each body meets only its neighbours.
-            var cells = new Dictionary<(int, int), List<BoxCollider2D>>();
+            var cells = new Dictionary<long, List<BoxCollider2D>>();
             var bodies = new List<BoxCollider2D>();
             foreach (BoxCollider2D c in Colliders())
             {
@@ -128,10 +130,10 @@ namespace UnityEngine
                 for (int x = (int)Math.Floor(b.minX); x <= (int)Math.Floor(b.maxX); x++)
                     for (int y = (int)Math.Floor(b.minY); y <= (int)Math.Floor(b.maxY); y++)
                     {
-                        if (!cells.TryGetValue((x, y), out var list)) cells[(x, y)] = list = new List<BoxCollider2D>();
+                        if (!cells.TryGetValue(Cell(x, y), out var list)) cells[Cell(x, y)] = list = new List<BoxCollider2D>();
                         list.Add(c);
                     }
-                if (!(c.GetComponent<Rigidbody2D>() is null)) bodies.Add(c);
+                if (!(c.gameObject.body is null)) bodies.Add(c);
             }
 
             var now = new HashSet<long>();
@@ -141,7 +143,7 @@ namespace UnityEngine
                 var a = body.Box();
                 for (int x = (int)Math.Floor(a.minX); x <= (int)Math.Floor(a.maxX); x++)
                     for (int y = (int)Math.Floor(a.minY); y <= (int)Math.Floor(a.maxY); y++)
-                        foreach (BoxCollider2D other in cells[(x, y)])
+                        foreach (BoxCollider2D other in cells[Cell(x, y)])
                         {
                             if (ReferenceEquals(other, body)) continue;
                             var b = other.Box();
