@@ -124,7 +124,7 @@ namespace Przyklad
             {
                 Text tekst = go.GetComponent<Text>();
                 if (tekst != null)
-                    wyjscie.WriteLine("text " + go.name + ": " + tekst.text.Replace("\n", "\\n")
+                    wyjscie.WriteLine("text " + go.name + ": " + (tekst.text ?? "").Replace("\n", "\\n")
                         + (tekst.color.Equals(Color.white) ? "" : " " + tekst.color));
                 Image obraz = go.GetComponent<Image>();
                 if (obraz != null) wyjscie.WriteLine("image " + go.name + ": " + obraz.color);
