@@ -109,7 +109,15 @@ namespace Przyklad
                 {
                     MethodInfo m = skrypt.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.Public, Type.EmptyTypes);
                     if (m == null) continue;
-                    m.Invoke(skrypt, null);
+                    try
+                    {
+                        m.Invoke(skrypt, null);
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        // As in Unity, a handler's exception is logged and the game goes on.
+                        Debug.LogError(metoda + ": " + e.InnerException);
+                    }
                     return true;
                 }
             wyjscie.WriteLine("no button " + metoda + " in this scene");

@@ -52,10 +52,15 @@ namespace Testy
         }
 
         [Fact]
-        public void CrawlerEatsGrassAndCollectsAGem()
+        public void GrassIsClearedUnderGemsAndEatenByTheCrawlerThatCollectsAGem()
         {
             Uruchom("Level_1");
+            Assert.Equal(3, Ile("kamienCzyszcczacy"));
             Rob("wait 0.1");
+            // Gems and cleaning stones have cleared the grass under them; the stones are gone.
+            Assert.Equal(0, Ile("kamienCzyszcczacy"));
+            Assert.DoesNotContain(World.Objects.Where(go => go.tag == "klejnot"), k => World.Objects.Any(t => t.tag == "trawa"
+                && Math.Abs(t.transform.position.x - k.transform.position.x) < 0.3f && Math.Abs(t.transform.position.y - k.transform.position.y) < 0.3f));
             int trawa = Ile("trawa");
             Idz("Vertical", 1);
             Assert.True(Ile("trawa") < trawa);

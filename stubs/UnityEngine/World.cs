@@ -40,7 +40,6 @@ namespace UnityEngine
         /// <summary>A template: it leaves the scene and takes no part in frames, clicks or collisions.</summary>
         public static GameObject Prefab(GameObject go)
         {
-            go.prefab = true;
             objects.Remove(go);
             return go;
         }
