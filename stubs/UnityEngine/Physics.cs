@@ -8,10 +8,8 @@ namespace UnityEngine
         public float gravityScale = 1;
     }
 
-    public class Collider2D : Component { }
-
     /// <summary>An axis-aligned box of size × localScale around the object's position.</summary>
-    public class BoxCollider2D : Collider2D
+    public class BoxCollider2D : Component
     {
         public Vector2 size = new Vector2(1, 1);
 
