@@ -36,7 +36,7 @@ namespace Przyklad
         /// <summary>As Unity does when the application ends, the settings are written out.</summary>
         public void Zakoncz() => PlayerPrefs.Save();
 
-        public void Klatki(float sekundy)
+        void Klatki(float sekundy)
         {
             for (int i = (int)Math.Round(sekundy / Klatka); i > 0 && !Koniec; i--)
                 World.Frame(Klatka);

@@ -71,10 +71,11 @@ namespace Przyklad
             return go;
         }
 
-        static GameObject Cialo(GameObject go, float rozmiar, float grawitacja = 0)
+        // A square collider and a body that does not fall.
+        static GameObject Cialo(GameObject go, float rozmiar)
         {
             go.AddComponent<BoxCollider2D>().size = new Vector2(rozmiar, rozmiar);
-            go.AddComponent<Rigidbody2D>().gravityScale = grawitacja;
+            go.AddComponent<Rigidbody2D>().gravityScale = 0;
             return go;
         }
 

@@ -11,7 +11,7 @@ namespace Przyklad
             demo.AllEffect = new GameObject[3];
             for (int i = 0; i < demo.AllEffect.Length; i++)
             {
-                GameObject efekt = Wzor(Obiekt("efekt" + (i + 1), 2 * i, 0));
+                GameObject efekt = World.Prefab(Obiekt("efekt" + (i + 1), 2 * i, 0));
                 efekt.AddComponent<DestroyEffect>();
                 var swiatlo = efekt.AddComponent<csLightControl>();
                 swiatlo._lihgt = efekt.AddComponent<Light>();

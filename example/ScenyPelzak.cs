@@ -11,13 +11,11 @@ namespace Przyklad
         {
             var m = Obiekt("menu").AddComponent<menu>();
             m.gameObject.AddComponent<SwitchScenes>();
-            m.flaraOrg = Wzor(Cialo(Obiekt("flara"), 0.3f));
+            m.flaraOrg = World.Prefab(Cialo(Obiekt("flara"), 0.3f));
             m.flaraOrg.AddComponent<flara_menu>();
             Sciany();
             Uzupelnij(m);
         }
-
-        static GameObject Wzor(GameObject go) => World.Prefab(go);
 
         // Walls tagged sciana around the field: x from -11.3 to 11.3, y from -4.5 to 4.5.
         static void Sciany()
@@ -42,7 +40,7 @@ namespace Przyklad
             typeof(TObcy).GetField("potwor").SetValue(skryptObcego, obcy);
             Uzupelnij(skryptObcego);
 
-            GameObject kula = Wzor(Cialo(Obiekt("KulaStrzal", 0, 0, "pocisk"), 0.25f));
+            GameObject kula = World.Prefab(Cialo(Obiekt("KulaStrzal", 0, 0, "pocisk"), 0.25f));
             if (pocisk != null) kula.AddComponent(pocisk);
             TPoziom poziom = pelzak.AddComponent<TPoziom>();
             int zycie = 0;
@@ -53,20 +51,20 @@ namespace Przyklad
                 if (n == "pelzak") go = pelzak;
                 else if (n == "alien") go = obcy;
                 else if (n == "KulaStrzalOrg") go = kula;
-                else if (n == "kamien") go = Wzor(Obiekt(n));
+                else if (n == "kamien") go = World.Prefab(Obiekt(n));
                 else if (n.StartsWith("Klejnot"))
                 {
-                    go = Wzor(Cialo(Obiekt(n, 0, 0, "klejnot"), 0.4f));
+                    go = World.Prefab(Cialo(Obiekt(n, 0, 0, "klejnot"), 0.4f));
                     go.AddComponent<klejnot>();
                 }
                 else if (n == "kamienCzyszczacy")
                 {
-                    go = Wzor(Cialo(Obiekt(n, 0, 0, "kamienCzyszcczacy"), 0.4f));
+                    go = World.Prefab(Cialo(Obiekt(n, 0, 0, "kamienCzyszcczacy"), 0.4f));
                     go.AddComponent<KamienCzyszczacy>();
                 }
                 else if (n == "trawa")
                 {
-                    go = Wzor(Obiekt(n, 0, 0, "trawa"));
+                    go = World.Prefab(Obiekt(n, 0, 0, "trawa"));
                     go.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
                     go.AddComponent<trawa>();
                 }
