@@ -80,7 +80,6 @@ public class L3_Wiele_Static : MonoBehaviour {
 		timer += Time.deltaTime ;
 		timer_eksplozji += Time.deltaTime ;
 		czasGry += Time.deltaTime ;
-		czasGry += Time.deltaTime ;
 		
 		L3_suma_punktow = (int)((wynik/czasGry)*100);
 		

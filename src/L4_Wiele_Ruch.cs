@@ -160,7 +160,6 @@ public class L4_Wiele_Ruch : MonoBehaviour {
 		
 		if(wynik<10)
 		{
-			czasGry += Time.deltaTime ;
 			display_time.GetComponent<Text>().text = ""+czasGry;
 			
 			Debug.Log("wynik = "+wynik);

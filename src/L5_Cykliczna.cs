@@ -96,7 +96,7 @@ public class L5_Cykliczna : MonoBehaviour
         if (koniecgry)
         {
             odlicznieDokonca += Time.deltaTime;
-            GameOver_button_clock.GetComponent<Text>().text = "" + (3 - (int)odlicznieDokonca);
+            GameOver_button_clock.GetComponent<Text>().text = "" + Mathf.Max(0, 3 - (int)odlicznieDokonca);
             if (odlicznieDokonca > 3f)
             {
                 koniecButton.SetActive(true);
@@ -109,9 +109,9 @@ public class L5_Cykliczna : MonoBehaviour
             timer_generatora += Time.deltaTime;
             if (czasGry > 10f)
                 szybkosc_generacji_kulek = 0.3f;
-            if (czasGry > 20f)
-                szybkosc_generacji_kulek = 0.2f;
             if (czasGry > 15f)
+                szybkosc_generacji_kulek = 0.2f;
+            if (czasGry > 20f)
                 szybkosc_generacji_kulek = 0.18f;
             if (timer_generatora > szybkosc_generacji_kulek)
             {
@@ -217,7 +217,7 @@ public class L5_Cykliczna : MonoBehaviour
 
             if (hit.transform != null)
             {
-                if (hit.transform.tag == "kulka")
+                if (hit.transform.tag == "kulka" && hit.transform.gameObject != L5_kulka)
                 {
                     Debug.Log("TRAFIONYYYYYYY");
                     Eksplozja(hit.transform.position);

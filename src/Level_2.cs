@@ -167,7 +167,7 @@ public class Level_2 : MonoBehaviour
         }
         pozKamien = losuj();
         Instantiate(kamienCzyszczacy, pozKamien, Quaternion.identity);
-        Instantiate(kamien, losuj(), Quaternion.identity);
+        Instantiate(kamien, pozKamien, Quaternion.identity);
 
         pozKamien = losuj();
         Instantiate(kamienCzyszczacy, pozKamien, Quaternion.identity);
@@ -198,7 +198,7 @@ public class Level_2 : MonoBehaviour
         }
         else if (Input.GetAxis("Horizontal") < -0.01f)
         {
-            this.transform.rotation = new Quaternion(0, 0, 0, 0);
+            this.transform.rotation = Quaternion.identity;
             kierunek = -1;
             chodzenieDzwiek();
         }
@@ -264,14 +264,14 @@ public class Level_2 : MonoBehaviour
             lives -= 1;
             zrodloDzwieku_klejnot.PlayOneShot(lost_live);
             Debug.Log("Lives = " + lives);
-            if (lives < 3)
+            if (lives == 2)
             {
                 Live3.transform.position = pelzakPosition;
                 Live3.GetComponent<Rigidbody2D>().gravityScale = 1;
 
                 transform.position = pelzak_init_position;
             }
-            if (lives < 2)
+            if (lives == 1)
             {
                 Live2.transform.position = pelzakPosition;
                 Live2.GetComponent<Rigidbody2D>().gravityScale = 1;

@@ -35,7 +35,7 @@ public class Monster_Cyveto : MonoBehaviour
 			if (pelzak.transform.position.x > potwor.transform.position.x)
 			{
 				transform.position = transform.position + new Vector3(1 * move_Speed * Time.deltaTime, 0, 0);
-				potwor.transform.rotation = new Quaternion(0, 0, 0, 0);
+				potwor.transform.rotation = Quaternion.identity;
 			}
 			if (pelzak.transform.position.y < potwor.transform.position.y)
 			{
@@ -49,7 +49,7 @@ public class Monster_Cyveto : MonoBehaviour
 		else
 		{
 			transform.position = transform.position + new Vector3(kierunek_x * move_Speed * Time.deltaTime, kierunek_y * move_Speed * Time.deltaTime, 0);
-			transform.rotation = new Quaternion(0, rotacja, 0, 0);
+			transform.rotation = Quaternion.Euler(0, rotacja, 0);
 		}
 		
 
@@ -67,15 +67,17 @@ public class Monster_Cyveto : MonoBehaviour
 		}
 		if (collision.gameObject.tag == "trawa" || collision.gameObject.tag == "klejnot" || collision.gameObject.tag == "sciana")
 		{
+			kierunek_y = kierunek_y * kierunek_x;
 			kierunek_x = kierunek_x * -1 * kierunek_y;
 			kierunek_y = kierunek_y * -1 * kierunek_x;
-			rotacja = 180 - 180 * kierunek_x;
+			rotacja = 90 - 90 * kierunek_x;
 		}
 		if (collision.gameObject.tag == "Zalien")
 		{
+			kierunek_y = kierunek_y * kierunek_x;
 			kierunek_x = kierunek_x * -1 * kierunek_y;
 			kierunek_y = kierunek_y * -1 * kierunek_x;
-			rotacja = 180 - 180 * kierunek_x;
+			rotacja = 90 - 90 * kierunek_x;
 		}
 	}
 

@@ -23,7 +23,7 @@ public class Obcy_L3 : MonoBehaviour
 		if (pelzak.transform.position.x < potwor.transform.position.x)
 		{
 			transform.position += new Vector3(-move_Speed * Time.deltaTime, 0.0f, 0.0f);
-			transform.rotation = new Quaternion(0, 0f, 0f, 0);
+			transform.rotation = Quaternion.identity;
 		}
 		if (pelzak.transform.position.x > potwor.transform.position.x)
 		{

@@ -99,10 +99,7 @@ public class Pelzak_L5 : MonoBehaviour
         {
             Debug.Log("czas_gry=" + czas_gry + " ;  alien1=" + alien1);
             GenerujAliena();
-            if (czas_gry > 3.1f)
-            {
-                alien1 = 1;
-            }
+            alien1 = 1;
         }
         
 
@@ -252,7 +249,7 @@ public class Pelzak_L5 : MonoBehaviour
         }
         else if (Input.GetAxis("Horizontal") < -0.01f)
         {
-            transform.rotation = (new Quaternion(0, 0, 0, 0));
+            transform.rotation = (Quaternion.identity);
             kierunek = -1;
             chodzenieDzwiek();
 
@@ -322,13 +319,13 @@ public class Pelzak_L5 : MonoBehaviour
         {
             lives = lives - 1;
             zrodloDzwieku_klejnot.PlayOneShot(lost_live);
-            if (lives < 3)
+            if (lives == 2)
             {
                 Live3.transform.position = pelzakPosition;
                 Live3.GetComponent<Rigidbody2D>().gravityScale = 1;
                 transform.position = pelzak_init_position;
             }
-            if (lives < 2)
+            if (lives == 1)
             {
                 Live2.transform.position = pelzakPosition;
                 Live2.GetComponent<Rigidbody2D>().gravityScale = 1;

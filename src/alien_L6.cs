@@ -40,7 +40,7 @@ public class alien_L6 : MonoBehaviour {
 			if (pelzak.transform.position.x > potwor.transform.position.x)
 			{	
 				transform.position += new Vector3(move_Speed*Time.deltaTime, 0.0f, 0.0f);
-				potwor.transform.rotation = new Quaternion(0, 0f, 0f, 0);
+				potwor.transform.rotation = Quaternion.identity;
 			}
 			if (pelzak.transform.position.y < potwor.transform.position.y)
 			{
@@ -54,7 +54,7 @@ public class alien_L6 : MonoBehaviour {
 		else
 		{
 			transform.position += new Vector3(kierunek_x*move_Speed*Time.deltaTime, kierunek_y*move_Speed*Time.deltaTime, 0.0f);
-			transform.rotation = new Quaternion(0, rotacja, 0f, 0);
+			transform.rotation = Quaternion.Euler(0, rotacja, 0);
 		}
 
 		
@@ -84,15 +84,17 @@ public class alien_L6 : MonoBehaviour {
 		if (collision.gameObject.tag == "trawa" || collision.gameObject.tag == "klejnot" || collision.gameObject.tag == "sciana")
 		{
 			// Oba to zamienia kierunki x i y jeśli trafi w ścianę. Owzględniając 4 rogi/kwadranty
+			kierunek_y = kierunek_y * kierunek_x;
 			kierunek_x = kierunek_x * -1 * kierunek_y; 
 			kierunek_y = kierunek_y * -1 * kierunek_x;
-			rotacja = 180 - 180 * kierunek_x;
+			rotacja = 90 - 90 * kierunek_x;
 		}
 		if (collision.gameObject.tag == "Zalien")
 		{
+			kierunek_y = kierunek_y * kierunek_x;
 			kierunek_x = kierunek_x * -1 * kierunek_y;
 			kierunek_y = kierunek_y * -1 * kierunek_x;
-			rotacja = 180 - 180 * kierunek_x;
+			rotacja = 90 - 90 * kierunek_x;
 		}
 	}
 }

@@ -29,7 +29,7 @@ public class obcy_L2 : MonoBehaviour
         if (pelzak.transform.position.x > potwor.transform.position.x)
         {
             this.transform.position += new Vector3(move_Speed * Time.deltaTime, 0, 0);
-            potwor.transform.rotation = new Quaternion(0, 0, 0, 0);
+            potwor.transform.rotation = Quaternion.identity;
         }
 
         if (pelzak.transform.position.y < potwor.transform.position.y)

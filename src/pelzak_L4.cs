@@ -289,7 +289,7 @@ public class pelzak_L4 : MonoBehaviour
         }
         else if (Input.GetAxis("Horizontal") < -0.01f)
         {
-            transform.rotation = (new Quaternion(0, 0, 0, 0));
+            transform.rotation = (Quaternion.identity);
             kierunek = -1;
             chodzenieDzwiek();
         }
@@ -352,13 +352,13 @@ public class pelzak_L4 : MonoBehaviour
 			
 			zrodloDzwieku_klejnot.PlayOneShot(lost_live);
             Debug.Log("Lives = " + lives);
-            if (lives < 3)
+            if (lives == 2)
             {
                 Live3.transform.position = pelzakPosition;
                 Live3.GetComponent<Rigidbody2D>().gravityScale = 1;
                 transform.position = pelzak_init_position;
             }
-            if (lives < 2)
+            if (lives == 1)
             {
                 Live2.transform.position = pelzakPosition;
                 Live2.GetComponent<Rigidbody2D>().gravityScale = 1;

@@ -155,6 +155,9 @@ namespace Testy
         {
             Uruchom("L3_Wiele_Static");
             Assert.Equal(10, Ile("kulka"));
+            // The shown time is the game's time, counted once a frame.
+            Rob("wait 1");
+            Assert.InRange(float.Parse(Tekst("display_time")), 0.95f, 1.05f);
             for (int i = 0; i < 10; i++) Rob("click kulka", "wait 0.6");
             Assert.Equal(0, Ile("kulka"));
             Assert.True(Widac("koniecButton"));
@@ -170,6 +173,8 @@ namespace Testy
             Uruchom("MenuKulka");
             Rob("button GoTo_L4_Wiele_Ruch");
             Assert.Equal(10, Ile("kulka"));
+            Rob("wait 1");
+            Assert.InRange(float.Parse(Tekst("display_time")), 0.95f, 1.1f);
             KlikajDoKonca("kulka");
             Assert.Equal(0, Ile("kulka"));
             float suma = KalkulacjaWyniku.wynik_calkowity;
@@ -192,7 +197,11 @@ namespace Testy
         public void L5EndsWithFiftyBallsOnTheFieldAndACountdown()
         {
             Uruchom("MenuKulka");
-            Rob("button GoTo_Level5", "wait 3");
+            Rob("button GoTo_Level5", "click L5_kulka");
+            // The template off the field is no ball in play: it stays, and clicking it is no hit.
+            Assert.NotNull(Obiekt("L5_kulka"));
+            Assert.Equal(0, Wynik("display_HitScore"));
+            Rob("wait 3");
             for (int i = 0; i < 5; i++) Rob("click L5_kulka(Clone)");
             Assert.Equal(5, Wynik("display_HitScore"));
             for (int i = 0; i < 600 && !Widac("GameOver_button"); i++) Rob("wait 0.1");

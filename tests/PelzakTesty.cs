@@ -195,8 +195,9 @@ namespace Testy
             Rob("wait 2.9");
             Assert.Equal(1, Ile("alien"));
             Rob("wait 0.3");
+            // One alien comes, beside the template off the field.
             int obcych = Ile("alien");
-            Assert.True(obcych > 1);
+            Assert.Equal(2, obcych);
             Patrz(1);
             for (int i = 0; i < 60 && Slyszano("obcy_bum") == 0; i++) Rob("press Jump", "wait 0.5");
             Assert.Equal(obcych - 1, Ile("alien"));

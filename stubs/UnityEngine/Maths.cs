@@ -36,6 +36,17 @@ namespace UnityEngine
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
+        /// <summary>Turns z degrees about z, then x about x, then y about y.</summary>
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            Quaternion About(float degrees, float ax, float ay, float az)
+            {
+                float s = (float)Math.Sin(degrees * Math.PI / 360), c = (float)Math.Cos(degrees * Math.PI / 360);
+                return new Quaternion(ax * s, ay * s, az * s, c);
+            }
+            return About(y, 0, 1, 0) * About(x, 1, 0, 0) * About(z, 0, 0, 1);
+        }
+
         internal Quaternion Normalized()
         {
             float n = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
@@ -79,6 +90,7 @@ namespace UnityEngine
     {
         public const float Infinity = float.PositiveInfinity;
         public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
+        public static int Max(int a, int b) => a > b ? a : b;
     }
 
     public static class Random
