@@ -133,7 +133,7 @@ public class L2_Jedna_Ruch : MonoBehaviour {
         // This guard avoids dividing by zero before the first click. 3 hits in 4 clicks gives 75.
         if (liczbaKlikniec >= 1        )  //jeżeli liczba prób nie jest 0 lub ujemna
         {
-            efektywnosc = (int)(( (float)wynik / (float)liczbaKlikniec )*100);
+            efektywnosc = (int)(( (float)wynik / liczbaKlikniec )*100);
         }
         // The count can drop below zero, because the round ends on hits, not clicks.
         pozostalo_klikniec.GetComponent<Text>().text = "" + (liczbaProb - liczbaKlikniec);

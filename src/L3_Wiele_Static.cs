@@ -172,7 +172,7 @@ public class L3_Wiele_Static : MonoBehaviour {
 			liczbaKlikniec++;
 			
 			Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
-            RaycastHit2D raycastHit2d = Physics2D.Raycast((Vector2)raycast.origin, (Vector2)raycast.direction);
+            RaycastHit2D raycastHit2d = Physics2D.Raycast(raycast.origin, raycast.direction);
 			
 			
 			

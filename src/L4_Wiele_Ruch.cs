@@ -226,7 +226,7 @@ public class L4_Wiele_Ruch : MonoBehaviour {
 			liczbaKlikniec++;
 			
 			Ray raycast = Camera.main.ScreenPointToRay(Input.mousePosition);
-            RaycastHit2D raycastHit2d = Physics2D.Raycast((Vector2)raycast.origin, (Vector2)raycast.direction);
+            RaycastHit2D raycastHit2d = Physics2D.Raycast(raycast.origin, raycast.direction);
 			
 			
 			

@@ -193,7 +193,7 @@ public class L5_Cykliczna : MonoBehaviour
     public void WyswietlParametryGry()
     {
         if(liczbaKlikniec >= 1)
-        efektywnosc=(int)(((float)wynik/(float)liczbaKlikniec)*100);
+        efektywnosc=(int)(((float)wynik/liczbaKlikniec)*100);
 
        pozostalo_klikniec.GetComponent<Text>().text = ""+(liczbaProb - liczbaKlikniec);
   

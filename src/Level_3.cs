@@ -144,7 +144,7 @@ public class Level_3 : MonoBehaviour
 		{
 			KulaStrzal = Instantiate(KulaStrzalOrg,
 				pelzakPosition + new Vector3(0.2f * kierunek, 0.02f, 0f),
-				transform.rotation * new Quaternion(0, 1, 0f, 0)) as GameObject;
+				transform.rotation * new Quaternion(0, 1, 0f, 0));
 			KulaStrzal.GetComponent<Rigidbody2D>().velocity = transform.right * -kulaSpeed;
 			zrodloDzwieku.PlayOneShot(strzal);
 		}

@@ -56,7 +56,7 @@ public class MenuScript : MonoBehaviour
             startPosition_M = endPosition_M;
             startPosition_title = endPosition_title;
             endPosition_M = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(-4f, 4f), 0);
-            endPosition_title = new Vector3((float)UnityEngine.Random.Range(-120, 20), (float)UnityEngine.Random.Range(140, 145), 0);
+            endPosition_title = new Vector3(UnityEngine.Random.Range(-120, 20), UnityEngine.Random.Range(140, 145), 0);
             timer = 0;
         }
                 

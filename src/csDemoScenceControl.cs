@@ -23,7 +23,7 @@ public class csDemoScenceControl : MonoBehaviour {
 		MakedObject = Instantiate (
 			AllEffect [i - 1],
 			AllEffect [i - 1].transform.position,
-			Quaternion.identity) as GameObject;
+			Quaternion.identity);
 
 	}
 
