@@ -207,13 +207,6 @@ public class Level_1 : MonoBehaviour
 
 
 
-        if (Input.GetAxis("Horizontal") != 0)
-        {
-            Input.GetAxis("Vertical");
-
-
-        }
-
         if (Input.GetAxis("Horizontal") > 0 && Input.GetAxis("Vertical") == 0)
         {
 

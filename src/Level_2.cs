@@ -205,13 +205,6 @@ public class Level_2 : MonoBehaviour
 
 
 
-        if (Input.GetAxis("Horizontal") != 0)
-        {
-            Input.GetAxis("Vertical");
-
-
-        }
-
         if (Input.GetAxis("Horizontal") > 0 && Input.GetAxis("Vertical") == 0)
         {
 

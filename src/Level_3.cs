@@ -208,9 +208,6 @@ public class Level_3 : MonoBehaviour
 			kierunek = -1;
 			chodzenieDzwiek();
 		}
-		float x = Input.GetAxis("Horizontal");
-		float y = Input.GetAxis("Vertical");
-
 
 		if (Input.GetAxis("Horizontal") > 0 && Input.GetAxis("Vertical") == 0)
 		{

@@ -254,11 +254,6 @@ public class Pelzak_L5 : MonoBehaviour
             chodzenieDzwiek();
 
         }
-        if (Input.GetAxis("Horizontal") != 0)
-        {
-            float verticalInput = Input.GetAxis("Vertical");
-
-        }
         if (Input.GetAxis("Horizontal") > 0 && Input.GetAxis("Vertical") == 0)
         {
 

@@ -198,9 +198,6 @@ public class Pelzak_L6 : MonoBehaviour
 			kierunek = -1;
 			chodzenieDzwiek();
 		}
-		float x = Input.GetAxis("Horizontal");
-		float y = Input.GetAxis("Vertical");
-
 
 		if (Input.GetAxis("Horizontal") > 0 && Input.GetAxis("Vertical") == 0)
 		{

@@ -293,11 +293,6 @@ public class pelzak_L4 : MonoBehaviour
             kierunek = -1;
             chodzenieDzwiek();
         }
-        if (Input.GetAxis("Horizontal") != 0)
-        {
-            float verticalInput = Input.GetAxis("Vertical");
-
-        }
         if (Input.GetAxis("Horizontal") > 0 && Input.GetAxis("Vertical") == 0)
         {
 
