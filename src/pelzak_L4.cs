@@ -182,22 +182,22 @@ public class pelzak_L4 : MonoBehaviour
 
             if (czas > 1)
             {
-                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.red, Color.green, 10000.0f / 10000.0f);
+                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.red, Color.green, 1.0f);
             }
 
             if (czas > 2)
             {
-                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.green, Color.yellow, 10000.0f / 10000.0f);
+                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.green, Color.yellow, 1.0f);
             }
 
             if (czas > 3)
             {
-                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.yellow, Color.blue, 10000.0f / 10000.0f);
+                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.yellow, Color.blue, 1.0f);
             }
 
             if (czas > 4)
             {
-                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.blue, Color.cyan, 10000.0f / 10000.0f);
+                koniec_button.GetComponent<UnityEngine.UI.Image>().color = Color.Lerp(Color.blue, Color.cyan, 1.0f);
                 czas = 0;
             }
             
