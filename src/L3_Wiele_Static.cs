@@ -212,15 +212,15 @@ public class L3_Wiele_Static : MonoBehaviour {
 		}
 		if(tlo_gry.transform.position.x < -8.9f)
 		{
-			kierunek_tlo_x = kierunek_tlo_x*(-1);;
+			kierunek_tlo_x = kierunek_tlo_x*(-1);
 		}
 		if(tlo_gry.transform.position.y>6.01f)
 		{
-			kierunek_tlo_y = kierunek_tlo_y*(-1);;
+			kierunek_tlo_y = kierunek_tlo_y*(-1);
 		}
 		if(tlo_gry.transform.position.y < -5.9f)
 		{
-			kierunek_tlo_y = kierunek_tlo_y*(-1);;
+			kierunek_tlo_y = kierunek_tlo_y*(-1);
 		}
 		
 		tlo_gry.transform.position -= new Vector3(kierunek_tlo_x*tlo_speed*Time.deltaTime, kierunek_tlo_y*tlo_speed*Time.deltaTime, 0);
