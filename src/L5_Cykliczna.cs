@@ -222,7 +222,6 @@ public class L5_Cykliczna : MonoBehaviour
                     Debug.Log("TRAFIONYYYYYYY");
                     Eksplozja(hit.transform.position);
                     Destroy(hit.transform.gameObject);
-                    Eksplozja(hit.transform.position);
                     zrodloDzwieku.PlayOneShot(bomb_explosion_dzwiek);
                     trafiony = 1;
                     wynik += 1;
